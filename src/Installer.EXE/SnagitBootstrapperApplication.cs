@@ -1,3 +1,5 @@
+[assembly: Microsoft.Tools.WindowsInstallerXml.Bootstrapper.BootstrapperApplication(typeof(SnagitBA.SnagitBootstrapperApplication))]
+
 namespace SnagitBA {
     using System;
     using System.Diagnostics;

@@ -113,6 +113,7 @@ namespace SnagitBA {
         protected void RunSingleInstance() {
             _isQuietInstall = (this.Command.Display != Display.Full);
             this._window = new InstallerMainWindow(this);
+            this._window.Closed += this.OnWindowClosed;
             if (!_isQuietInstall)
             {
                 _window.Show();

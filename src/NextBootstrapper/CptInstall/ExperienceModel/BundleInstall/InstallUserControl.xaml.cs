@@ -27,6 +27,7 @@ namespace SnagitBA
 
         private void InstallButton_Click(object sender, RoutedEventArgs e)
         {
+            this.Bootstrapper.SetString("SOLVOFEN_BOOTSTRAPPER_INTERNAL_STATE", "Install");
             this.Bootstrapper.Install();
         }
 

@@ -19,7 +19,7 @@ namespace SnagitBA
 
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
-
+            Window.GetWindow(this).Close();
         }
     }
 }

@@ -33,6 +33,7 @@ namespace SnagitBA {
             ERROR_FILE_NOT_FOUND = 0x2,    //* The system cannot find the file specified.
             ERROR_INVALID_BLOCK = 0x9,    //* The storage control block address is invalid.
             ERROR_INSTALL_USEREXIT = 0x642,    //* The user cancel the installation.
+            ERROR_INSTALL_ALREADY_RUNNING = 0x652,    //* Another installation is already in progress.
             ERROR_SUSPECT_OUTOFDISKSPACE = 0x000013EC,    //* Suspected that installation failed because of insufficient disk space.
         }
 
@@ -62,6 +63,8 @@ namespace SnagitBA {
         private bool _haveResetContainerLocation;
 
         private System.Timers.Timer _fakeProgressTimer;
+
+        private readonly object _progressLock = new object();
  
         /// <summary>
         /// Run the bootstrapper application.
@@ -102,7 +105,10 @@ namespace SnagitBA {
             finally {
                 if (!createdNew) {
                     this.Engine.Log(LogLevel.Error, string.Format("There is already an installation in progress, not installing the application."));
-                    System.Windows.MessageBox.Show(string.Format(Properties.Resources.InstallAlreadyInProgress, Properties.Resources.ApplicationName), Properties.Resources.ApplicationName);
+                    this.ExitCode = (int)ErrorCode.ERROR_INSTALL_ALREADY_RUNNING;
+                    if (this.Command.Display == Display.Full) {
+                        System.Windows.MessageBox.Show(string.Format(Properties.Resources.InstallAlreadyInProgress, Properties.Resources.ApplicationName), Properties.Resources.ApplicationName);
+                    }
                 }
             }
 #pragma warning restore S1313 // Strings, integers, and longs should be auto-boxed
@@ -167,8 +173,8 @@ namespace SnagitBA {
                 if (sVariables.Contains(x.Key)) {
                     sVariables[x.Key] = x.Value;
                 }
-                else if (lVariables.Contains(x.Key)) {
-                    lVariables[x.Key] = Convert.ToInt64(x.Value);
+                else if (lVariables.Contains(x.Key) && long.TryParse(x.Value, out var number)) {
+                    lVariables[x.Key] = number;
                 }
             }
         }
@@ -232,24 +238,26 @@ namespace SnagitBA {
         }
 
         private void FakeProgressTimerTick(object sender, System.Timers.ElapsedEventArgs elapsedEventArgs) {
-            if (_currentProgress >= _maxFakeProgress || _window.HasError || _window.IsCancelling) {
-                Engine.Log(LogLevel.Verbose, string.Format("#@# FakeProgressTimerStop SignalTime={0} #@#", elapsedEventArgs.SignalTime));
-                _fakeProgressTimer.Stop();
-                return;
+            lock (_progressLock) {
+                if (_currentProgress >= _maxFakeProgress || _window.HasError || _window.IsCancelling) {
+                    Engine.Log(LogLevel.Verbose, string.Format("#@# FakeProgressTimerStop SignalTime={0} #@#", elapsedEventArgs.SignalTime));
+                    _fakeProgressTimer.Stop();
+                    return;
+                }
+
+                var newProgress = _currentProgress + _fakeProgressStepAmount;
+                if (newProgress >= _maxFakeProgress) {
+                    Engine.Log(LogLevel.Verbose, string.Format("#@# FakeProgressTimerStop SignalTime={0} #@#", elapsedEventArgs.SignalTime));
+                    newProgress = _maxFakeProgress;
+                    _fakeProgressTimer.Stop();
+                }
+
+                this._window.Dispatcher.BeginInvoke(DispatcherPriority.Background, new ThreadStart(() => {
+                    _window.SetProgressLevel(newProgress);
+                }));
+
+                _currentProgress = newProgress;
             }
-
-            var newProgress = _currentProgress + _fakeProgressStepAmount;
-            if (newProgress >= _maxFakeProgress) {
-                Engine.Log(LogLevel.Verbose, string.Format("#@# FakeProgressTimerStop SignalTime={0} #@#", elapsedEventArgs.SignalTime));
-                newProgress = _maxFakeProgress;
-                _fakeProgressTimer.Stop();
-            }
-
-            this._window.Dispatcher.BeginInvoke(DispatcherPriority.Background, new ThreadStart(() => {
-                _window.SetProgressLevel(newProgress);
-            }));
-
-            _currentProgress = newProgress;
         }
 
         private void ForceLanguage() {
@@ -524,6 +532,10 @@ namespace SnagitBA {
                     else {
                         this.SetString("SOLVOFEN_BOOTSTRAPPER_INTERNAL_STATE", "Install");
                     }
+
+                    if (_isQuietInstall) {
+                        Engine.Quit(1);
+                    }
                 }
                 else {
                     Engine.Log(LogLevel.Verbose,
@@ -559,6 +571,9 @@ namespace SnagitBA {
                                 this.SetString("SOLVOFEN_BOOTSTRAPPER_INTERNAL_STATE", "Repair");
                                 this.Repair();
                             }
+                            else {
+                                Engine.Quit(0);
+                            }
                         }
                     }
                     else {
@@ -573,6 +588,9 @@ namespace SnagitBA {
                             if (Command.Action == LaunchAction.Install) {
                                 this.SetString("SOLVOFEN_BOOTSTRAPPER_INTERNAL_STATE", "Install");
                                 this.Install();
+                            }
+                            else {
+                                Engine.Quit(0);
                             }
                         }
                     }
@@ -665,15 +683,17 @@ namespace SnagitBA {
                 args.Result
             }));
 
-            if (!_window.HasError && args.OverallPercentage != _currentProgress) {
-                _window.Dispatcher.BeginInvoke(DispatcherPriority.Background, new ThreadStart(() => {
-                    VisualStateManager.GoToElementState(_window.MainGrid, "MainPage_ProgressVisible", true);
-                    _window.IsWorking = true;
-                    _window.SetupProgressPanelState();
-                    _window.SetProgressLevel(args.OverallPercentage);
-                }));
+            lock (_progressLock) {
+                if (!_window.HasError && args.OverallPercentage != _currentProgress) {
+                    _window.Dispatcher.BeginInvoke(DispatcherPriority.Background, new ThreadStart(() => {
+                        VisualStateManager.GoToElementState(_window.MainGrid, "MainPage_ProgressVisible", true);
+                        _window.IsWorking = true;
+                        _window.SetupProgressPanelState();
+                        _window.SetProgressLevel(args.OverallPercentage);
+                    }));
+                }
+                _currentProgress = args.OverallPercentage;
             }
-            _currentProgress = args.OverallPercentage;
             args.Result = _window.CheckForCancelMessage(args.Result);
 
             base.OnExecuteProgress(args);
@@ -689,7 +709,7 @@ namespace SnagitBA {
                 Engine.Apply(IntPtr.Zero);
             }
             else {
-                Engine.Quit(0);
+                Engine.Quit(args.Status);
             }
 
             base.OnPlanComplete(args);

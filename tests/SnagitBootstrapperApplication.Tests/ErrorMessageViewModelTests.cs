@@ -1,6 +1,7 @@
 namespace SnagitBA.Tests
 {
     using System.Collections.Generic;
+    using System.IO;
     using SnagitBA.ViewModel;
     using Xunit;
 
@@ -19,6 +20,14 @@ namespace SnagitBA.Tests
 
             errorMessage.LogFile = string.Empty;
             Assert.False(errorMessage.HasLogFile);
+        }
+
+        [Fact]
+        public void LogLinkIgnoresAMissingLogFile()
+        {
+            var errorMessage = new ErrorMessageViewModel { LogFile = Path.Combine(Path.GetTempPath(), "missing", "Snagit.log") };
+
+            errorMessage.LogFileLinkCommand.Execute(null);
         }
     }
 }

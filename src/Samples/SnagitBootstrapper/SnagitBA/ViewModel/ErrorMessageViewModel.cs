@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Windows;
@@ -62,6 +63,10 @@ namespace SnagitBA.ViewModel
             catch(FileNotFoundException)
             {
                 // do nothing if can't find the file
+            }
+            catch(Win32Exception)
+            {
+                // Process.Start reports a missing file or a bad path this way
             }
         }
 

@@ -180,7 +180,7 @@ namespace SnagitBA {
         }
 
         private bool IsIncompatibleVersionInstalled() {
-            var version = ((string)this.GetString(@"WixBundleVersion"));
+            var version = this.GetString(@"WixBundleVersion");
             var wixBundleVersion = string.IsNullOrEmpty(version) ? null : new Version(NormalizeVersion(version));
             if (wixBundleVersion == null || _detectedRelatedBundle == null) {
                 Engine.Log(LogLevel.Verbose, string.Format("#@# IsIncompatibleVersionInstalled: WixBundleVersion '{0}' or _detectedRelatedBundle '{1}' not found #@#",
